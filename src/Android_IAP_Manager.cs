@@ -192,7 +192,7 @@ public class Android_IAP_Manager : MonoBehaviour {
 			
 			AndroidMessage.Create("Consume", "product to consume it");
 			
-			PlayerPrefs.DeleteKey("NoAd");
+			PlayerPrefs.DeleteKey("isRemoveAdScucess");
 
 		} else {
 			AndroidMessage.Create("Error", "You do not own product to consume it");
