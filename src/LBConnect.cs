@@ -17,6 +17,11 @@ public class LBConnect : MonoBehaviour
 	
 	}
 
+    void OnDestroy ()
+    {
+        GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
+    }
+
     public void connectPlayer()
     {
         // Subscribed before connect() so the result reaches the handler; each call adds another

@@ -35,6 +35,7 @@ public class LeaderBoard_Manager : MonoBehaviour {
 	void OnPlayerConnected()  {
 		GooglePlayConnection.ActionPlayerConnected -= OnPlayerConnected;
 		SubmitScore();
+		SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardById (LEADERBOARD_ID);
 	}
 
 
@@ -43,7 +44,7 @@ public class LeaderBoard_Manager : MonoBehaviour {
 	void ConncetButtonPress()  {
 		Debug.Log("GooglePlayManager State  -> " + GooglePlayConnection.state.ToString());
 		
-		// When already connected, submits right away. Otherwise the submit waits until
+		// When already connected, submits right away. Otherwise the submit and the board wait until
 		// OnPlayerConnected.
 		if(GooglePlayConnection.state  == GPConnectionState.STATE_CONNECTED) {
 			SubmitScore();
@@ -69,8 +70,9 @@ public class LeaderBoard_Manager : MonoBehaviour {
 	public void OnShowLeaderBoard(){
 
 		ConncetButtonPress();
-		SubmitScore();
-		SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardById (LEADERBOARD_ID);
+		if(GooglePlayConnection.state  == GPConnectionState.STATE_CONNECTED) {
+			SA_Singleton<GooglePlayManager>.Instance.ShowLeaderBoardById (LEADERBOARD_ID);
+		}
 
 	}
 

@@ -21,7 +21,7 @@ public class LocalNotification_Manager : MonoBehaviour {
 
 
 	public void SendLocalNotificationEveryDay_My() {
-		LocalNotification.SendRepeatingNotification(3, 5, 5, "SWIPE SWIPE", "Swipe Swipe Invites You, Make Your HighScore, Share With Your Friends." , new Color32(0xff, 0x44 , 0x44, 255), true, true, true, "app_icon");
+		LocalNotification.SendRepeatingNotification(3, 24 * 60 * 60, 24 * 60 * 60, "SWIPE SWIPE", "Swipe Swipe Invites You, Make Your HighScore, Share With Your Friends." , new Color32(0xff, 0x44 , 0x44, 255), true, true, true, "app_icon");
 
 	}
 

@@ -55,6 +55,7 @@ public class ScreenShot_Sharing_Manager : MonoBehaviour {
 		screenTexture.Apply();
 		
 		byte[] dataToSave = screenTexture.EncodeToPNG();
+		Destroy(screenTexture);
 		
 		// The timestamp has one-second resolution, so two shares within the same second write to
 		// the same file name.
@@ -91,7 +92,7 @@ public class ScreenShot_Sharing_Manager : MonoBehaviour {
 
 
 			// This second setType replaces the earlier "text/plain", because the last call wins.
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
 
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");

@@ -63,12 +63,15 @@ namespace UnityEngine {
 
 		public string name;
 
+		/// <summary>A GameObject's scripts leave the frame loop and get OnDestroy; other objects are only dropped.</summary>
 		public static void Destroy (Object obj) {
-			GameObject go = (GameObject)obj;
-			foreach (Component c in go.components) {
-				Engine.scripts.Remove(c as MonoBehaviour);
+			if (obj is GameObject go) {
+				foreach (Component c in go.components) {
+					Engine.scripts.Remove(c as MonoBehaviour);
+					Engine.Call(c, "OnDestroy");
+				}
+				Engine.Log(go.name + " destroyed");
 			}
-			Engine.Log(go.name + " destroyed");
 		}
 
 		public static GameObject Instantiate (GameObject original) {
@@ -222,7 +225,7 @@ namespace UnityEngine {
 	}
 
 	/// <summary>An RGB texture. The screen is not rendered here, so what ReadPixels reads is black.</summary>
-	public class Texture2D {
+	public class Texture2D : Object {
 		int width, height;
 		byte[] pixels;
 

@@ -102,6 +102,11 @@ public class JobTests {
 	public void SignInShowsConnectingThenConnected () {
 		int connecting = startup.IndexOf("LBConnectMsg text: Connecting....\n");
 		Assert.InRange(connecting, 0, startup.IndexOf("LBConnectMsg text: Connected!\n"));
+
+		UnityEngine.Object.Destroy(scene["LBConnect"]);
+		GooglePlayConnection.instance.connect();
+		Engine.Run(1);
+		Assert.DoesNotContain("LBConnectMsg", Take());
 	}
 
 	[Fact]
@@ -109,12 +114,20 @@ public class JobTests {
 		GLOBALS.score = 1000;
 		string shown = Play("swipe Nothing", "hit Red_Ball", "hit Blue_Ball", "LeaderBoard_Manager OnShowLeaderBoard");
 		Assert.EndsWith("leaderboard YOUR_LEADERBOARD_ID shown, best score 1001\n", shown);
+		Assert.Single(Regex.Matches(shown, "got score"));
+
+		GooglePlayConnection.state = GPConnectionState.STATE_DISCONNECTED;
+		Take();
+		Program.Play(scene, "LeaderBoard_Manager OnShowLeaderBoard");
+		Assert.EndsWith("Google Play connecting\n", Take());
+		Engine.Run(1);
+		Assert.EndsWith("got score 1001\nleaderboard YOUR_LEADERBOARD_ID shown, best score 1001\n", Take());
 	}
 
 	[Fact]
 	public void NotificationsScheduledAndCancelled () {
 		Assert.Equal("notification 1 in 1 s: Come back: Your best is waiting\n"
-			+ "notification 3 in 5 s, every 5 s: SWIPE SWIPE: Swipe Swipe Invites You, Make Your HighScore, Share With Your Friends.\nnotification 3 cancelled\n",
+			+ "notification 3 in 86400 s, every 86400 s: SWIPE SWIPE: Swipe Swipe Invites You, Make Your HighScore, Share With Your Friends.\nnotification 3 cancelled\n",
 			Play("LocalNotification_Manager SendLocalNotification_My Come back|Your best is waiting",
 				"LocalNotification_Manager SendLocalNotificationEveryDay_My", "LocalNotification_Manager StopLocalNotification_My"));
 	}
