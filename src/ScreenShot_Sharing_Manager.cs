@@ -81,7 +81,7 @@ public class ScreenShot_Sharing_Manager : MonoBehaviour {
 			finalStringToShare = "OMG!!! I have scored just " + currentScoreForShare + " in SWIPE SWIPE" + System.Environment.NewLine + "Can you beat my score ?" + System.Environment.NewLine + System.Environment.NewLine + gameURL;
 
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"),
-			                                     string.Empty + finalStringToShare);
+			                                     finalStringToShare);
 
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
 
